@@ -1,0 +1,12 @@
+/// <summary>
+/// Holds two Segment references; both start null.
+/// </summary>
+internal sealed class LinkPair
+{
+  internal Segment First;
+  internal Segment Second;
+
+  public LinkPair()
+  {
+  }
+}

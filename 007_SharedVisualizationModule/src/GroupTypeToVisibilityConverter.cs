@@ -1,0 +1,11 @@
+using System.Windows;
+using System.Windows.Data;
+using RalnoVan.WiFi.Enums;
+
+namespace SharedVisualizationModule
+{
+    [ValueConversion(typeof(GroupType), typeof(Visibility))]
+    public partial class GroupTypeToVisibilityConverter : global::System.Windows.Data.IValueConverter
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using System.ComponentModel.Composition;
+using System.Windows.Controls;
+using RalnoVan.ReportBuilder.Models;
+using RalnoVan.ReportBuilder.ViewModels;
+using Microsoft.Practices.Prism;
+using SharedVisualizationModule.ViewModel;
+namespace SharedVisualizationModule.View
+{
+    /// <summary>
+    ///     Interaction logic for SlidieComboView.xaml
+    /// </summary>
+    [Export]
+    public partial class SlidieComboView : IReportControlsHost, IReportDelegate, IActiveAware
+    {
+        private bool _isActive;
+
+        public bool IsActive { get; set; }
+
+        /// <summary>
+        /// A fixed name for the report this view provides.
+        /// </summary>
+        public string ItsReportName { get { return "Channel Sweep Report"; } }
+
+        /// <summary>
+        /// The public setter lets MEF inject the view model, while the private getter keeps other
+        /// callers from reading it.
+        /// </summary>
+        [Import]
+        public SlidieViewModel SlidieViewModel { private get; set; }
+
+        [Import]
+        private TreepieSelectorViewModel TreepieSelectorViewModel { get; set; }
+    }
+}
