@@ -1,4 +1,3 @@
-using RalnoVan.Leanalytics;
 using RalnoVan.Leanalytics.Interfaces;
 using RalnoVan.WiFi;
 using System.ComponentModel.Composition;

@@ -1,3 +1,5 @@
+using Segment = PacketModel.Node;
+
 /// <summary>
 /// Holds two Segment references; both start null.
 /// </summary>

@@ -49,6 +49,24 @@ namespace PacketsModule
 		/// Records whether this instance has already been disposed.
 		/// </summary>
 		private bool disposed;
+
+		/// <summary>
+		/// Puts the packets views, and the shared views, into the regions of the packets dashboard.
+		/// </summary>
+		public void Initialize()
+		{
+			regionManager.RegisterViewWithRegion(PacketsModule.Views.PacketsDashboardRegionNames.PacketsFiltersViewRegion, () => viewsDistributor.ItsFiltersView);
+			regionManager.RegisterViewWithRegion(PacketsModule.Views.PacketsDashboardRegionNames.PacketsMiniTreepieRegion, () => miniTreepieView);
+			regionManager.RegisterViewWithRegion(PacketsModule.Views.PacketsDashboardRegionNames.PacketsProgressViewRegion, () => viewsDistributor.ItsProgressView);
+			regionManager.RegisterViewWithRegion(PacketsModule.Views.PacketsDashboardRegionNames.PacketsRingInfoRegion, () => viewsDistributor.ItsActiveSelectionView);
+			regionManager.RegisterViewWithRegion(PacketsModule.Views.PacketsDashboardRegionNames.PacketsSlidieComboRegion, () => viewsDistributor.ItsSlidieComboView);
+			regionManager.RegisterViewWithRegion(PacketsModule.Views.PacketsDashboardRegionNames.PacketsTableRegion, () => packetDataTableView);
+		}
+
+		public void Dispose()
+		{
+			disposed = true;
+		}
 	}
 }
 

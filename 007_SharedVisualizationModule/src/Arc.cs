@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Shapes;
@@ -107,7 +108,32 @@ namespace SharedVisualizationModule
 
         private TreepieTypeEnum _treepieType;
 
-        protected override Geometry DefiningGeometry { get; }
+        /// <summary>
+        /// The ring wedge between the two radii, from the start angle through the wedge angle
+        /// (degrees, clockwise from the positive X axis). A whole ring stops just short of 360.
+        /// </summary>
+        protected override Geometry DefiningGeometry
+        {
+            get
+            {
+                double wedge = Math.Min(ItsWedgeAngle, 359.99);
+                bool isLargeArc = wedge > 180;
+                var figure = new PathFigure { StartPoint = PointAt(ItsStartAngle, ItsInnerRadius), IsClosed = true };
+                figure.Segments.Add(new LineSegment(PointAt(ItsStartAngle, ItsOuterRadius), true));
+                figure.Segments.Add(new ArcSegment(PointAt(ItsStartAngle + wedge, ItsOuterRadius), new Size(ItsOuterRadius, ItsOuterRadius),
+                                                   0, isLargeArc, SweepDirection.Clockwise, true));
+                figure.Segments.Add(new LineSegment(PointAt(ItsStartAngle + wedge, ItsInnerRadius), true));
+                figure.Segments.Add(new ArcSegment(PointAt(ItsStartAngle, ItsInnerRadius), new Size(ItsInnerRadius, ItsInnerRadius),
+                                                   0, isLargeArc, SweepDirection.Counterclockwise, true));
+                return new PathGeometry(new[] { figure });
+            }
+        }
+
+        private Point PointAt(double angle, double radius)
+        {
+            double radians = angle * Math.PI / 180;
+            return new Point(ItsCenterX + radius * Math.Cos(radians), ItsCenterY + radius * Math.Sin(radians));
+        }
 
         /// <summary>
         /// Returns where this wedge begins. The result is expected in the same units as
@@ -142,5 +168,18 @@ namespace SharedVisualizationModule
         /// This is static, so all aggregate arcs share one colour value.
         /// </summary>
         private static readonly Color AggregateArcColor;
+
+        /// <summary>
+        /// The aggregate arc is the whole ring.
+        /// </summary>
+        public override double CalculateStartAngle()
+        {
+            return 0;
+        }
+
+        public override double CalculateWedgeAngle()
+        {
+            return 360;
+        }
     }
 }

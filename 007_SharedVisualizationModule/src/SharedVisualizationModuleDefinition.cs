@@ -4,12 +4,9 @@ using Microsoft.Practices.Prism.Regions;
 using SharedVisualizationModule;
 using System;
 using System.ComponentModel.Composition;
-using RalnoVan.Infrastructure.Windows.Router;
-using PacketModel.PacketModelRouter;
 using RalnoVan.Infrastructure.Windows.Bootup;
 using SharedVisualizationModule.View;
 using RalnoVan.ReportBuilder.Models;
-using RalnoVan.ReportBuilder.Router;
 
 namespace SharedVisualizationModule
 {
@@ -32,5 +29,19 @@ namespace SharedVisualizationModule
         /// </summary>
         [Import]
         private SlidieComboView _slidieComboView;
+
+        /// <summary>
+        /// The imports above do this module's work.
+        /// </summary>
+        public void Initialize()
+        {
+        }
+
+        /// <summary>
+        /// The module holds no subscription or cancellation source to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 }

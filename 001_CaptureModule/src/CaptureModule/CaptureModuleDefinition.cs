@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.Composition;
 using RalnoVan.Infrastructure.Events;
 using RalnoVan.Infrastructure.Interfaces;
 using RalnoVan.Infrastructure.Windows.Bootup;
@@ -35,5 +36,39 @@ namespace CaptureModule
         /// </summary>
         private IRegionManager regionManager;
         private IAppSettingsAccessor appSettingsAccessor;
+
+        [ImportingConstructor]
+        public CaptureModuleDefinition(CaptureControlView captureControlView, CaptureDashboardView captureDashboardView,
+                                       CaptureDashboardViewModel captureDashboardViewModel, CaptureDetailsView captureDetailsView,
+                                       CrashRecoveryDashboardNavigator crashRecoveryNavigator, IEventAggregator eventAggregator,
+                                       RecentFilesView recentFilesView, IRegionManager regionManager, IAppSettingsAccessor appSettingsAccessor)
+        {
+            this.captureControlView = captureControlView;
+            this.captureDashboardView = captureDashboardView;
+            this.captureDashboardViewModel = captureDashboardViewModel;
+            this.captureDetailsView = captureDetailsView;
+            this.crashRecoveryNavigator = crashRecoveryNavigator;
+            this.eventAggregator = eventAggregator;
+            this.recentFilesView = recentFilesView;
+            this.regionManager = regionManager;
+            this.appSettingsAccessor = appSettingsAccessor;
+        }
+
+        /// <summary>
+        /// Puts the capture views into the regions of the capture dashboard.
+        /// </summary>
+        public void Initialize()
+        {
+            regionManager.RegisterViewWithRegion(CaptureDashboardRegionNames.CaptureControlContentRegion, () => captureControlView);
+            regionManager.RegisterViewWithRegion(CaptureDashboardRegionNames.CaptureDetailsContentRegion, () => captureDetailsView);
+            regionManager.RegisterViewWithRegion(CaptureDashboardRegionNames.RecentFilesViewContentRegion, () => recentFilesView);
+        }
+
+        /// <summary>
+        /// The module holds no subscription or cancellation source to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 }

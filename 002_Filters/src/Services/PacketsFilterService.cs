@@ -1,6 +1,7 @@
 using RalnoVan.Infrastructure.Events;
 using RalnoVan.Infrastructure.Presentation.Logging;
 using RalnoVan.WiFi;
+using RalnoVan.WiFi.Enums;
 using PacketModel;
 using System;
 using System.Collections.Concurrent;
@@ -45,6 +46,8 @@ namespace Filters.Services
         private int _overallSessionId;
         private SubscriptionToken _typeChangedSubscriptionToken;
         private readonly SelectedGroupTypeSynchronizer _selectedGroupTypeSynchronizer;
+        private string savedFilterString;
+        private FilterProps.BinaryFilterExpression<ParserLibInterface.IPacketDescriptor> customFilterExpression;
 
         #endregion Fields
 
@@ -74,6 +77,14 @@ namespace Filters.Services
             // Dispose assumes the cache was created before it is called; a null cache throws here.
             _filterCache.Clear();
             _filterCache = null;
+        }
+
+        /// <summary>
+        /// Drops the cached filters, so they are built again for the new group type.
+        /// </summary>
+        private void ForceFilterRebuild(GroupType groupType)
+        {
+            _filterCache = new Dictionary<FilterMode, Dictionary<string, FilterProps.BinaryFilterExpression<ParserLibInterface.IPacketDescriptor>>>();
         }
     }
 }

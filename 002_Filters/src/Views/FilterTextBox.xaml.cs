@@ -21,9 +21,6 @@ namespace Filters.Views
         public static readonly DependencyProperty DropDownListProperty;
         public static readonly DependencyProperty ShowBoxOnlyProperty;
         public static readonly DependencyProperty ValidatorProperty;
-        internal RadioButton additiveRadioBtn;
-        internal RalnoVan.Infrastructure.Windows.UI.SearchTextBox searchTextBox;
-        internal RadioButton subtractiveRadioBtn;
         public static DependencyProperty LabelTextProperty = DependencyProperty.Register("LabelText", typeof(string), typeof(FilterTextBox), new UIPropertyMetadata(default(string)));
         /// <summary>
         /// Defaults to "Additive"; the callback runs only when the value actually changes, so the
@@ -39,6 +36,7 @@ namespace Filters.Views
 
         public FilterTextBox()
         {
+            InitializeComponent();
             // The named child controls are wired up by the generated connector, so work that
             // touches them is deferred to Loaded.
             base.Loaded += new RoutedEventHandler(this.OnLoaded);
@@ -68,6 +66,39 @@ namespace Filters.Views
                     this.searchTextBox.ToolTip = (string)Application.Current.Resources["Tooltip_FilterTextBoxUnsupportedColumn"];
                 }
             }
+        }
+
+        private static void OnFirstOptionTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((FilterTextBox)d).additiveRadioBtn.Content = e.NewValue;
+        }
+
+        private static void OnSecondOptionTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((FilterTextBox)d).subtractiveRadioBtn.Content = e.NewValue;
+        }
+
+        /// <summary>
+        /// Puts the option texts on the radio buttons once the named controls exist.
+        /// </summary>
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            if (!this.isInitialized)
+            {
+                this.isInitialized = true;
+                this.additiveRadioBtn.Content = GetValue(FirstOptionTextProperty);
+                this.subtractiveRadioBtn.Content = GetValue(SecondOptionTextProperty);
+            }
+        }
+
+        /// <summary>
+        /// ShowBoxOnly raises no change, so the radio buttons follow it on each layout pass.
+        /// </summary>
+        private void OnLayoutUpdated(object sender, EventArgs e)
+        {
+            Visibility visibility = this.ShowBoxOnly ? Visibility.Collapsed : Visibility.Visible;
+            this.additiveRadioBtn.Visibility = visibility;
+            this.subtractiveRadioBtn.Visibility = visibility;
         }
 
         public ICommand Command { get; set; }

@@ -9,5 +9,15 @@ namespace PacketModel
     public class AscendingComparator<T> : IComparer<Node> where T : IComparable
     {
         private readonly Func<Node, T> _func;
+
+        public AscendingComparator(Func<Node, T> func)
+        {
+            _func = func;
+        }
+
+        public int Compare(Node x, Node y)
+        {
+            return _func(x).CompareTo(_func(y));
+        }
     }
 }

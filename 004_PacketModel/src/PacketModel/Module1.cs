@@ -298,6 +298,16 @@ namespace PacketModel
         }
 
         #endregion Properties 
+
+        public IEnumerator<IPacketDescriptor> GetEnumerator()
+        {
+            return ItsPackets.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     // This class is a Data Store for all the data we hold on the packets captured. There are no commands here just data
@@ -305,6 +315,8 @@ namespace PacketModel
     public class PacketCollectionContainer
     {
         #region Fields (14) 
+
+        private static readonly PacketCollectionContainer Instance = new PacketCollectionContainer();
 
         /// <summary>
         /// All 48 bits set: 2^48 - 1 = 0xFFFFFFFFFFFF, the broadcast MAC address FF:FF:FF:FF:FF:FF
@@ -361,6 +373,14 @@ namespace PacketModel
         public PacketCollection ItsWorkingPacketCollectionAtCurrentDepth { get; private set; }
 
         #endregion Properties 
+
+        /// <summary>
+        /// The one container every part shares.
+        /// </summary>
+        public static PacketCollectionContainer GetInstance()
+        {
+            return Instance;
+        }
     }
 
     public class PacketTimeBucket
@@ -487,6 +507,12 @@ namespace PacketModel.Services
         }
 
         #endregion Properties 
+
+        public void Dispose()
+        {
+            _cancellationTokenSource?.Cancel();
+            _cancellationTokenSource?.Dispose();
+        }
     }
 }
 namespace PacketModel

@@ -61,5 +61,18 @@ namespace PacketModel
 
         #endregion
         #endregion
+
+        public void OnImportsSatisfied()
+        {
+        }
+
+        public void Dispose()
+        {
+            _packetsSubscriptionToken?.Dispose();
+            _clearSubscriptionToken?.Dispose();
+            _aliasSubscriptionToken?.Dispose();
+            _cancellationTokenSource?.Cancel();
+            _cancellationTokenSource?.Dispose();
+        }
     }
 }

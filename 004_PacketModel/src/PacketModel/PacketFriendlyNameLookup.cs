@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using RalnoVan.Infrastructure.Events;
-using Microsoft.Practices.Prism.Events;
 using RalnoVan.WiFi;
 using System.ComponentModel.Composition;
 using RalnoVan.WiFi.Services;
 using ParserLibInterface;
-using Microsoft.Practices.Prism.Logging;
 using Infrastructure.ViewModels;
 
 namespace PacketModel

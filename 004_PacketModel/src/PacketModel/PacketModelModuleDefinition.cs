@@ -19,5 +19,12 @@ namespace PacketModel
         /// </summary>
         [Import]
         private PacketParser _packetParser;
+
+        /// <summary>
+        /// The imports above do this module's work.
+        /// </summary>
+        public void Initialize()
+        {
+        }
     }
 }

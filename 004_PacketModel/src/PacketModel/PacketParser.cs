@@ -1,14 +1,12 @@
 using System;
 using RalnoVan.Leanalytics.Interfaces;
 using RalnoVan.Infrastructure.Events;
-using Microsoft.Practices.Prism.Events;
 using RalnoVan.WiFi;
 using System.Threading;
 using System.Windows.Input;
 using System.ComponentModel.Composition;
 using RalnoVan.WiFi.Services;
 using ParserLibWrapper;
-using Microsoft.Practices.Prism.Logging;
 using Infrastructure.ViewModels;
 
 namespace PacketModel
@@ -63,5 +61,20 @@ namespace PacketModel
         [Import]
         private VendorGenerator _vendorGenerator;
         #endregion // Data/ Fields
+
+        public void OnImportsSatisfied()
+        {
+        }
+
+        public void Dispose()
+        {
+            _openFileToken?.Dispose();
+            _clearToken?.Dispose();
+            _stopToken?.Dispose();
+            _cancellationTokenSource?.Cancel();
+            _cancellationTokenSource?.Dispose();
+            _liveCancellationTokenSource?.Cancel();
+            _liveCancellationTokenSource?.Dispose();
+        }
     }
 }

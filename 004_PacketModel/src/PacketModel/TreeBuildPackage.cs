@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using RalnoVan.WiFi;
 using RalnoVan.Infrastructure.Events;
-using RalnoVan.Infrastructure;
 using ParserLibInterface;
 namespace PacketModel
 {

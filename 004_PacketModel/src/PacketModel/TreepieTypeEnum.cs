@@ -13,6 +13,7 @@ namespace PacketModel
         /// </summary>
         Bytes,
         Time,
-        Packets
+        Packets,
+        None
     }
 }

@@ -1,5 +1,4 @@
 using RalnoVan.Shared.CoreWiFi.Model;
-using RalnoVan.Shared.CoreWiFi.Model.StationManager;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,7 +1,6 @@
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
 using RalnoVan.ReportBuilder.Models;
-using RalnoVan.ReportBuilder.ViewModels;
 using Microsoft.Practices.Prism;
 using SharedVisualizationModule.ViewModel;
 namespace SharedVisualizationModule.View
@@ -10,11 +9,13 @@ namespace SharedVisualizationModule.View
     ///     Interaction logic for SlidieComboView.xaml
     /// </summary>
     [Export]
-    public partial class SlidieComboView : IReportControlsHost, IReportDelegate, IActiveAware
+    public partial class SlidieComboView : UserControl, IReportControlsHost, IReportDelegate, IActiveAware
     {
         private bool _isActive;
 
         public bool IsActive { get; set; }
+
+        public event System.EventHandler IsActiveChanged;
 
         /// <summary>
         /// A fixed name for the report this view provides.

@@ -172,5 +172,65 @@ namespace SharedVisualizationModule.View
         public bool TreepieTopAlignedFlag { get; set; }
 
         public TreepieTypeEnum TreepieType { get; set; }
+
+        public TreepieUserControl()
+        {
+            InitializeComponent();
+        }
+
+        private static void RedrawTreepie(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((TreepieUserControl)d).DrawArcs((List<Arc>)e.NewValue);
+        }
+
+        private static void ClearCanvas(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if ((bool)e.NewValue)
+            {
+                ((TreepieUserControl)d).canvas.Children.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The back arrow shows whenever the treepie is not at home.
+        /// </summary>
+        private static void BounceBackArrow(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((TreepieUserControl)d).backArrow.Visibility = (bool)e.NewValue ? Visibility.Collapsed : Visibility.Visible;
+        }
+
+        private static void ChangeSplashTextVisibility(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((TreepieUserControl)d).splashText.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        /// <summary>
+        /// A new treepie type redraws the arcs of the current list.
+        /// </summary>
+        private static void OnSelectedTreepieChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var control = (TreepieUserControl)d;
+            control.DrawArcs((List<Arc>)control.GetValue(ArcListProperty));
+        }
+
+        /// <summary>
+        /// A torch transfer redraws the arcs of the current list too.
+        /// </summary>
+        private static void LightCandle(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            OnSelectedTreepieChanged(d, e);
+        }
+
+        /// <summary>
+        /// Puts the arcs on the canvas in place of the ones drawn before.
+        /// </summary>
+        private void DrawArcs(List<Arc> arcs)
+        {
+            canvas.Children.Clear();
+            foreach (Arc arc in arcs)
+            {
+                canvas.Children.Add(arc);
+            }
+        }
     }
 }

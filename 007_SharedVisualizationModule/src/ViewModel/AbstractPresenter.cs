@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.Windows.Media;
 using System.Windows;
 
@@ -18,5 +20,50 @@ namespace SharedVisualizationModule.ViewModel
         protected SolidColorBrush FillBrush;
 
         public abstract System.Windows.Media.Imaging.BitmapSource GetBitmap(Size size);
+
+        /// <summary>
+        /// The fill brush, or one of the fore colour where none is set.
+        /// </summary>
+        protected Brush ForeBrush()
+        {
+            return FillBrush ?? new SolidColorBrush(ItsForeColor);
+        }
+
+        /// <summary>
+        /// Draws into a frozen bitmap of the given size.
+        /// </summary>
+        protected static System.Windows.Media.Imaging.BitmapSource Render(Size size, Action<DrawingContext> draw)
+        {
+            var visual = new DrawingVisual();
+            using (DrawingContext context = visual.RenderOpen())
+            {
+                draw(context);
+            }
+            var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap((int)size.Width, (int)size.Height, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(visual);
+            bitmap.Freeze();
+            return bitmap;
+        }
+
+        protected static FormattedText Label(string text, Brush brush)
+        {
+            return new FormattedText(text, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Segoe UI"), 10, brush, 1.0);
+        }
+
+        /// <summary>
+        /// Where an element lies along the time (X) axis, from 0 at its start to 1 at its end.
+        /// </summary>
+        protected static double TimeFraction(AxisDescriptor axis, AxisDescriptorElement element)
+        {
+            return (double)(element.ItsCenterTime - axis.ItsTimeDescriptor.ItsMinValue).Ticks / axis.ItsTimeDescriptor.ItsRange.Ticks;
+        }
+
+        /// <summary>
+        /// Where an element lies along the value (Y) axis, from 0 at its minimum to 1 at its maximum.
+        /// </summary>
+        protected static double ValueFraction(AxisDescriptor axis, AxisDescriptorElement element)
+        {
+            return (element.ItsCenterValue - axis.ItsScalarDescriptor.ItsMinValue) / axis.ItsScalarDescriptor.ItsRange;
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using PacketModel;
-using PacketModel.App.UserPreference;
 using System.Windows;
 
 namespace SharedVisualizationModule.ViewModel {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Media;
 using System.Windows;
 using PacketModel;
@@ -57,5 +58,59 @@ namespace SharedVisualizationModule.ViewModel
         private System.Windows.Media.Typeface _typeface;
 
         private System.Windows.Media.Pen _strokePen;
+
+        public override void ClearBitmap()
+        {
+            ItsBitmaps = null;
+        }
+
+        /// <summary>
+        /// Draws the buckets' values of ItsType as bars scaled to their maximum; cached per type.
+        /// </summary>
+        public override BitmapSource GetBitmap(Size size)
+        {
+            ItsBitmaps = ItsBitmaps ?? new Dictionary<TreepieTypeEnum, BitmapSource>();
+            BitmapSource bitmap;
+            if (!ItsBitmaps.TryGetValue(ItsType, out bitmap))
+            {
+                bitmap = Render(size, context => DrawBuckets(context, size));
+                ItsBitmaps[ItsType] = bitmap;
+            }
+            return bitmap;
+        }
+
+        private void DrawBuckets(DrawingContext context, Size size)
+        {
+            double[] values = ItsPacketTimeBucket.Select(ValueOf).ToArray();
+            double max = values.DefaultIfEmpty(0).Max();
+            if (max <= 0)
+            {
+                return;
+            }
+            double width = size.Width - LEFT_MARGIN - RIGHT_MARGIN;
+            double height = size.Height - TOP_MARGIN - BOTTOM_MARGIN;
+            double barWidth = width / values.Length;
+            Brush fill = ForeBrush();
+            for (int i = 0; i < values.Length; i++)
+            {
+                double barHeight = values[i] / max * height;
+                context.DrawRectangle(fill, null, new Rect(LEFT_MARGIN + i * barWidth, TOP_MARGIN + height - barHeight, barWidth, barHeight));
+            }
+        }
+
+        private double ValueOf(PacketTimeBucket bucket)
+        {
+            switch (ItsType)
+            {
+                case TreepieTypeEnum.Bytes:
+                    return bucket.ItsBytes;
+                case TreepieTypeEnum.Packets:
+                    return bucket.ItsPackets;
+                case TreepieTypeEnum.Time:
+                    return bucket.ItsTime;
+                default:
+                    return 0;
+            }
+        }
     }
 }

@@ -7,10 +7,8 @@ using RalnoVan.Infrastructure.Events;
 using RalnoVan.ReportBuilder.Models;
 using RalnoVan.Shared.CoreWiFi;
 using Filters.Services;
-using Filters.RepositoryTransactions;
 using PacketModel;
 using PacketModel.Services;
-using PacketModel.RepositoryTransaction;
 using RalnoVan.WiFi.Enums;
 
 namespace SharedVisualizationModule.ViewModel
@@ -47,5 +45,12 @@ namespace SharedVisualizationModule.ViewModel
         /// share one group type selection.
         /// </summary>
         private readonly SelectedGroupTypeSynchronizer _groupTypeSynchronizer;
+
+        public void Dispose()
+        {
+            _initialTreeBuildCompletedEventToken?.Dispose();
+            _requestClearEverythingEventToken?.Dispose();
+            _transferPreciousCompletedEventToken?.Dispose();
+        }
     }
 }

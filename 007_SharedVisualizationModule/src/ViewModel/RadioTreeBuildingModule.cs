@@ -19,5 +19,12 @@ namespace SharedVisualizationModule.ViewModel
         SubscriptionToken _treeBuildCompletedEventToken;
 		ICollectionView _breadcrumbNodesView;
 		int _maxValidBreadcrumbLevel;
+
+		public void Dispose()
+		{
+			_requestClearEverythingEventToken?.Dispose();
+			_transferPreciousCompletedEventToken?.Dispose();
+			_treeBuildCompletedEventToken?.Dispose();
+		}
 	}
 }

@@ -10,7 +10,10 @@ namespace SharedVisualizationModule.ViewModel
         /// <summary>
         /// The range is derived, not set. For example, a maximum of 80 and a minimum of 20 give 60.
         /// </summary>
-        public double ItsRange { get; }
+        public double ItsRange
+        {
+            get { return ItsMaxValue - ItsMinValue; }
+        }
 
         private double _maxValue;
         private double _minValue;

@@ -6,7 +6,6 @@ using System.ComponentModel.Composition;
 using RalnoVan.Infrastructure.ViewModels;
 using Filters.Services;
 using RalnoVan.Infrastructure.Events;
-using PacketModel.Report;
 
 using PacketModel.Services;
 
@@ -66,5 +65,12 @@ namespace SharedVisualizationModule.ViewModel
         public IList<AbstractPresenter> ItsPresenters { get; set; }
 
         ICommand _resetSlidieRangeCommand;
+
+        public void Dispose()
+        {
+            _filteredChannelCountEventToken?.Dispose();
+            _mainTreepieChangedEventToken?.Dispose();
+            _requestClearEverythingEventToken?.Dispose();
+        }
     }
 }

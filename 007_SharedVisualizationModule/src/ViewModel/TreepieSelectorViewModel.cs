@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using RalnoVan.Infrastructure.Events;
 using RalnoVan.Infrastructure.ViewModels;
-using PacketModel.Events;
 using SharedVisualizationModule.Properties;
 using SharedVisualizationModule.View;
 
@@ -52,5 +51,12 @@ namespace SharedVisualizationModule.ViewModel
         public bool? ItsTimeCheckedFlag { get; set; }
 
         public ICommand ItsTimeCheckedHandler { get; set; }
+
+        public void Dispose()
+        {
+            _mainTreepieChangedEventToken?.Dispose();
+            _packetProcessingCompletedEventToken?.Dispose();
+            _treeBuildCompletedEventToken?.Dispose();
+        }
     }
 }

@@ -9,7 +9,6 @@ using RalnoVan.Infrastructure.Events;
 using RalnoVan.Infrastructure.ViewModels;
 using RalnoVan.Leanalytics.Interfaces;
 using PacketModel;
-using PacketModel.Events;
 
 namespace SharedVisualizationModule.ViewModel
 {
@@ -90,5 +89,20 @@ namespace SharedVisualizationModule.ViewModel
         public List<TreepieBaseViewModel> ItsTreepies { get; private set; }
 
         public bool ItsVisualizeTreepieFlag { get; set; }
+
+        public void Dispose()
+        {
+            _filteredChannelCountEventToken?.Dispose();
+            _mainTreepieChangedEventToken?.Dispose();
+            _networkGroupTypeSelectedEventToken?.Dispose();
+            _requestClearEverythingEventToken?.Dispose();
+            _requestTransferPreciousEventToken?.Dispose();
+            _rootNodeSortedEventToken?.Dispose();
+            _transferPreciousCompletedEventToken?.Dispose();
+            _transferTorchCompletedEventToken?.Dispose();
+            _treeBuildCompletedEventToken?.Dispose();
+            _generateArcListCancelToken?.Cancel();
+            _generateArcListCancelToken?.Dispose();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Media.Imaging;
 
 namespace SharedVisualizationModule.ViewModel
@@ -15,5 +16,32 @@ namespace SharedVisualizationModule.ViewModel
 		const int SIDE_MARGIN = 50;
         const int LABEL_AXIS_SEPARATION = 3;
         const int BOTTOM_MARGIN = 15;
+
+		public YAxisPresenter(AxesGenerator axesGenerator)
+		{
+			_axesGenerator = axesGenerator;
+		}
+
+		public override void ClearBitmap()
+		{
+			_cachedBitmap = null;
+		}
+
+		/// <summary>
+		/// Draws each Y element's label beside its place on the value axis.
+		/// </summary>
+		public override BitmapSource GetBitmap(Size size)
+		{
+			return _cachedBitmap ?? (_cachedBitmap = Render(size, context =>
+			{
+				AxisDescriptor axis = _axesGenerator.ItsYAxisDescriptor;
+				double bottom = size.Height - BOTTOM_MARGIN;
+				foreach (AxisDescriptorElement element in axis.ItsAxisDescriptorList)
+				{
+					double y = bottom - ValueFraction(axis, element) * (bottom - TOP_MARGIN);
+					context.DrawText(Label(element.ItsLabelString, ForeBrush()), new Point(LABEL_AXIS_SEPARATION, y));
+				}
+			}));
+		}
 	}
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using AirPcap;
 using System.ComponentModel.Composition;
 using System.Threading;
 using RalnoVan.Capture;
 using RalnoVan.Leanalytics.Interfaces;
-using Infrastructure.Events;
 using Infrastructure.Services;
 
 namespace CaptureModule.Services
@@ -265,5 +266,40 @@ namespace CaptureModule.Services
             set { filename = value; }
         }
         #endregion
+
+        /// <summary>
+        /// Fills ItsAdapterList with the adapters the driver reports
+        /// </summary>
+        public void GetAllAdapter()
+        {
+            itsAdapters = AirpcapDriver.Adapters.Select(a => new AirpcapDevice { ItsDeviceDescription = a.Description, ItsChannels = a.Channels.ToList() }).ToList();
+        }
+
+        /// <summary>
+        /// Sets the channel on the selected adapter; returns whether the driver took it
+        /// </summary>
+        public bool AttemptToSetChannel(int channel)
+        {
+            return SetChannel(channel, 0);
+        }
+
+        /// <summary>
+        /// Sets the channel on the selected adapter with ItsBondingValue as its extension channel
+        /// </summary>
+        public bool AttemptToSetChannelBonding(int channel)
+        {
+            return SetChannel(channel, ItsBondingValue);
+        }
+
+        private bool SetChannel(int channel, int extensionChannel)
+        {
+            if (itsAdapters == null || selectedAdapter < 0 || selectedAdapter >= itsAdapters.Count
+                || !AirpcapDriver.Adapters[selectedAdapter].SetChannel(channel, extensionChannel))
+            {
+                return false;
+            }
+            selectedChannel = channel;
+            return true;
+        }
     }
 }

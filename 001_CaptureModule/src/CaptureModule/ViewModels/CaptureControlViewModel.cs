@@ -11,7 +11,6 @@ using Infrastructure.ViewModels;
 using RalnoVan.Capture;
 using Microsoft.Practices.Prism.ViewModel;
 using RalnoVan.Leanalytics.Interfaces;
-using RalnoVan.Leanalytics.Events;
 
 
 namespace CaptureModule.ViewModels
@@ -190,7 +189,14 @@ namespace CaptureModule.ViewModels
 
         #endregion
 
-
+        [ImportingConstructor]
+        public CaptureControlViewModel(IEventAggregator aggregator, CaptureHandler captureHandler, CaptureFileSaver captureFileSaver, CapturingProgressNotifier progressNotifier)
+        {
+            itsAggregator = aggregator;
+            theirCaptureHandler = captureHandler;
+            theirCaptureFileSaver = captureFileSaver;
+            itsProgressNotifier = progressNotifier;
+        }
 
         #region Bound Commands
 
@@ -245,6 +251,7 @@ namespace CaptureModule.ViewModels
                 SelectListEnhanced();
                 //Refresh the list of available channels to account for the filter
                 itsAnalyzedChannelList = CaptureUtilities.FilterChannelBand(ItsAvailableChannelList, selectedChannelBand); 
+                OnPropertyChanged("ItsAvailableChannelList");
                 // set the selected channel
                 try
                 {
@@ -324,9 +331,6 @@ namespace CaptureModule.ViewModels
                     // The busy indicator is hidden only at the end of this branch; an exception
                     // part-way leaves it showing.
                     itsProgressNotifier.ShowBusyIndicator(CaptureConstants.kListeningProgress);
-                    // Cleared so the old channel, which may not exist on the new adapter, is never
-                    // shown as selected.
-                    ItsSelectedChannel = ""; // you can't set a value that doesn't exist
                     OnPropertyChanged("ItsSelectedChannel");
 
                     // determine the physical device selected
@@ -550,5 +554,60 @@ namespace CaptureModule.ViewModels
         }
         #endregion
 
+        /// <summary>
+        /// Loads the adapters, takes the first one's channels and description, and applies the
+        /// current band to them.
+        /// </summary>
+        public void OnImportsSatisfied()
+        {
+            theirCaptureHandler.GetAllAdapter();
+            AirpcapDevice adapter = theirCaptureHandler.ItsAdapterList.First();
+            itsRawAvailableChannels = adapter.ItsChannels.Select(c => c.ToString()).ToList();
+            ItsSelectedConfigDevice = adapter.ItsDeviceDescription;
+            ItsChannelBand = selectedChannelBand;
+        }
+
+        /// <summary>
+        /// Rebuilds the device lists from the adapters (the device listbox also offers the
+        /// aggregator) and resets the channel list to the raw channels.
+        /// </summary>
+        private void SelectListEnhanced()
+        {
+            ItsDeviceFullList = theirCaptureHandler.ItsAdapterList.Select(a => a.ItsDeviceDescription).ToList();
+            itsAmendedDeviceList = new List<string>(ItsDeviceFullList) { k_kAdapterReplacement };
+            OnPropertyChanged("ItsDeviceAmendedList");
+            itsAnalyzedChannelList = itsRawAvailableChannels;
+        }
+
+        /// <summary>
+        /// Maps the bonding choice to the driver's extension channel: -1 below, 0 none, +1 above.
+        /// </summary>
+        private int ItsGHzBondingEnumvalue(ChannelBondValuesEnum bondValue)
+        {
+            switch (bondValue)
+            {
+                case ChannelBondValuesEnum.Below:
+                    return -1;
+                case ChannelBondValuesEnum.Above:
+                    return 1;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>
+        /// Tells the user the channel chosen before is not offered, so the first one is taken.
+        /// </summary>
+        private void SelectionResultsMessage()
+        {
+            MessageBox.Show("The channel chosen before is not offered here; the first offered channel is selected.",
+                            CaptureConstants.kChanalyzerWarning, MessageBoxButton.OK);
+        }
+
+        public void Dispose()
+        {
+            itsFilterResultsSubscriptionToken?.Dispose();
+            itsAnalysisCompletedSubscriptionToken?.Dispose();
+        }
     }
 }

@@ -1,5 +1,4 @@
 using RalnoVan.Infrastructure.Events;
-using RalnoVan.Leanalytics.Events;
 using RalnoVan.Leanalytics.Interfaces;
 using RalnoVan.Infrastructure.ViewModels;
 using System;
@@ -154,6 +153,14 @@ namespace CaptureModule.ViewModels
                 // Stored as given; nothing here acts on the change.
                 itsCaptureInProgressFlag = value;
             }
+        }
+
+        public void Dispose()
+        {
+            itsFilterResultsSubscriptionToken?.Dispose();
+            itsAnalysisCompletedSubscriptionToken?.Dispose();
+            itsResetRequestCancellationTokenSource?.Cancel();
+            itsResetRequestCancellationTokenSource?.Dispose();
         }
     }
 }

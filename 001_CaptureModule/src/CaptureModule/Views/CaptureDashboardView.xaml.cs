@@ -36,6 +36,12 @@ namespace CaptureModule.Views
         /// True until the view is first loaded.
         /// </summary>
         private bool isFirstLoad = true;
+
+        public CaptureDashboardView()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Only the first viewmodel is kept; later imports are ignored, so the DataContext never
         /// changes after it is set.

@@ -1,4 +1,3 @@
-using RalnoVan.Infrastructure;
 using RalnoVan.Infrastructure.Windows.Bootup;
 using RalnoVan.Leanalytics.Interfaces;
 using Microsoft.Practices.Prism.Modularity;
@@ -18,5 +17,12 @@ namespace RalnoVan.Analyzer
     /// </summary>
     [Import]
     private AnalyzerBootstrap Analyzer;
+
+    /// <summary>
+    /// The import above does this module's work.
+    /// </summary>
+    public void Initialize()
+    {
+    }
   }
 }

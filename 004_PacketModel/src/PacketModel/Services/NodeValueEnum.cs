@@ -4,7 +4,6 @@ using ParserLibInterface;
 using RalnoVan.WiFi.Services;
 using System.ComponentModel.Composition;
 using Infrastructure.ViewModels;
-using Microsoft.Practices.Prism.Logging;
 using System.Resources;
 
 namespace PacketModel.Services

@@ -29,6 +29,13 @@ namespace RalnoVan.Analyzer.Services
 		/// Raised with the per-channel reports; handlers get them as a read-only collection.
 		/// </summary>
 		public event EventHandler<ObservationReportEventArgs> ChannelObservationReportsAvailableEvent;
+
+        /// <summary>
+        /// The service holds no subscription or cancellation source to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
     public class ObservationReportEventArgs : EventArgs

@@ -1,0 +1,6 @@
+/// <summary>
+/// Analyses the packets of each channel.
+/// </summary>
+internal class ChannelAnalyzer
+{
+}
