@@ -441,7 +441,7 @@ namespace CaptureModule.ViewModels
         /// </summary>
         public List<string> ItsDeviceAmendedList
         {
-            // Null until assigned, since nothing shown fills it.
+            // Null until SelectListEnhanced first fills it.
             get { return itsAmendedDeviceList; }
         }
 
