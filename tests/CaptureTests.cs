@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using AirPcap;
 using CaptureModule.Services;
 using CaptureModule.ViewModels;
@@ -65,6 +66,32 @@ namespace Tests
             Assert.True(handler.AttemptToSetChannelBonding(36));
             Assert.Equal(1, AirpcapDriver.Adapters[0].ExtensionChannel);
             Assert.Equal(36, AirpcapDriver.Adapters[0].Channel);
+        }
+
+        [Fact]
+        public void SelectingAnAdapterConfiguresItOnTheChosenChannelAndTheAggregatorDoesNot()
+        {
+            CaptureHandler handler = HandlerOnFirstAdapter();
+            var notifier = new CapturingProgressNotifier();
+            var viewModel = new CaptureControlViewModel(new EventAggregator(), handler, new CaptureFileSaver(), notifier);
+            // The band setter fills the channel list, but it names MessageBox, which Mono cannot load.
+            typeof(CaptureControlViewModel).GetField("itsAnalyzedChannelList", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(viewModel, CaptureUtilities.FilterChannelBand(handler.ItsAdapterList[0].ItsChannels.Select(c => c.ToString()).ToList(), CaptureControlViewModel.ChannelBandEnum.TwoGhz));
+            string adapter = handler.ItsAdapterList[0].ItsDeviceDescription;
+            viewModel.ItsSelectedConfigDevice = adapter;
+
+            viewModel.ItsSelectedChannel = "11";
+            viewModel.ItsBondedChannelValue = ChannelBondValuesEnum.Above;
+            viewModel.ItsSelectedDevice = adapter;
+
+            Assert.Equal("11", viewModel.ItsSelectedChannel);
+            Assert.Equal(11, AirpcapDriver.Adapters[0].Channel);
+            Assert.Equal(1, AirpcapDriver.Adapters[0].ExtensionChannel);
+            Assert.Null(notifier.ItsBusyMessage);
+
+            viewModel.ItsSelectedChannel = "6";
+            viewModel.ItsSelectedDevice = "Multi-Channel Aggregator";
+            Assert.Equal(11, AirpcapDriver.Adapters[0].Channel);
         }
 
         [Fact]

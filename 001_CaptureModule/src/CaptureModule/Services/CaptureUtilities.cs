@@ -26,11 +26,12 @@ namespace CaptureModule.Services
     public static class CaptureUtilities
     {
         /// <summary>
-        /// Keeps the channels of the band: 1 to 14 for 2.4 GHz, the rest for 5 GHz.
+        /// Keeps the channels of the band: 1 to 14 for 2.4 GHz, the rest for 5 GHz. No list (the
+        /// channels are not known yet) stays none.
         /// </summary>
         public static List<string> FilterChannelBand(List<string> channels, CaptureControlViewModel.ChannelBandEnum band)
         {
-            return channels.Where(c => (Convert.ToInt32(c) <= 14) == (band == CaptureControlViewModel.ChannelBandEnum.TwoGhz)).ToList();
+            return channels?.Where(c => (Convert.ToInt32(c) <= 14) == (band == CaptureControlViewModel.ChannelBandEnum.TwoGhz)).ToList();
         }
     }
 

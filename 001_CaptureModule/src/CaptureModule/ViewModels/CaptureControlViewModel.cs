@@ -255,12 +255,11 @@ namespace CaptureModule.ViewModels
                 // set the selected channel
                 try
                 {
-                    // First() throws on an empty list, and the catch below turns that into the
-                    // no-channels placeholder; a null list throws ArgumentNullException instead,
-                    // which this catch does not handle.
+                    // First() throws on an empty or a null list, and the catch below turns
+                    // either into the no-channels placeholder.
                     ItsSelectedChannel = ItsAvailableChannelList.First();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is ArgumentNullException)
                 {
                     // A null list means the channels are still loading, so no message is shown.
                     if(ItsAvailableChannelList == null)
@@ -326,7 +325,7 @@ namespace CaptureModule.ViewModels
                 itsSelectedDevice = value;
                 // this means one of the channel list items has been selected so
                 // we need to retrieve settings appropriate for it and update the control properties
-                if (k_kAdapterReplacement.Equals(itsSelectedDevice)) //it goes through this twice but only needs to set config once
+                if (!k_kAdapterReplacement.Equals(itsSelectedDevice)) //it goes through this twice but only needs to set config once
                 {
                     // The busy indicator is hidden only at the end of this branch; an exception
                     // part-way leaves it showing.
@@ -384,7 +383,7 @@ namespace CaptureModule.ViewModels
                 }
                 else
                 {
-                    // For any other device, only the stop-button binding is asked to refresh.
+                    // For the aggregator, only the stop-button binding is asked to refresh.
                     OnPropertyChanged("ItsStopButtonEnabledFlag");
                 }
 
@@ -555,15 +554,15 @@ namespace CaptureModule.ViewModels
         #endregion
 
         /// <summary>
-        /// Loads the adapters, takes the first one's channels and description, and applies the
-        /// current band to them.
+        /// Loads the adapters, takes the first one's channels and description (none without an
+        /// adapter), and applies the current band to them.
         /// </summary>
         public void OnImportsSatisfied()
         {
             theirCaptureHandler.GetAllAdapter();
-            AirpcapDevice adapter = theirCaptureHandler.ItsAdapterList.First();
-            itsRawAvailableChannels = adapter.ItsChannels.Select(c => c.ToString()).ToList();
-            ItsSelectedConfigDevice = adapter.ItsDeviceDescription;
+            AirpcapDevice adapter = theirCaptureHandler.ItsAdapterList.FirstOrDefault();
+            itsRawAvailableChannels = adapter?.ItsChannels.Select(c => c.ToString()).ToList();
+            ItsSelectedConfigDevice = adapter?.ItsDeviceDescription;
             ItsChannelBand = selectedChannelBand;
         }
 

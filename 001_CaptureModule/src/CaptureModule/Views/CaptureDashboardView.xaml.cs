@@ -80,9 +80,14 @@ namespace CaptureModule.Views
         public bool IsActive
         {
             get { return isActive; }
-            // Setting this does not raise IsActiveChanged, so listeners are not told of the
-            // change.
-            set { isActive = value; }
+            set
+            {
+                if (isActive != value)
+                {
+                    isActive = value;
+                    IsActiveChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
         }
 
     }
