@@ -61,9 +61,9 @@ namespace SharedVisualizationModule
 
         private ArcData _arcData;
 
-        public double ItsCenterX { get; set; }
+        public double ItsCenterX { get { return (double)GetValue(CenterXProperty); } set { SetValue(CenterXProperty, value); } }
 
-        public double ItsCenterY { get; set; }
+        public double ItsCenterY { get { return (double)GetValue(CenterYProperty); } set { SetValue(CenterYProperty, value); } }
 
         /// <summary>
         /// This is get-only with no setter, so it keeps the default value of its type.
@@ -84,7 +84,7 @@ namespace SharedVisualizationModule
 
         public virtual bool ItsHasTorchInLineageFlag { get { return false; } }
 
-        public double ItsInnerRadius { get; set; }
+        public double ItsInnerRadius { get { return (double)GetValue(InnerRadiusProperty); } set { SetValue(InnerRadiusProperty, value); } }
 
         public GroupType ItsSelectedGroupType { get; set; }
 
@@ -92,17 +92,17 @@ namespace SharedVisualizationModule
 
         public virtual bool ItsIsSelectableFlag { get { return false; } }
 
-        public double ItsOuterRadius { get; set; }
+        public double ItsOuterRadius { get { return (double)GetValue(OuterRadiusProperty); } set { SetValue(OuterRadiusProperty, value); } }
 
-        public double ItsPercentage { get; private set; }
+        public double ItsPercentage { get { return (double)GetValue(PercentageProperty); } private set { SetValue(PercentageProperty, value); } }
 
-        public virtual double ItsStartAngle { get; set; }
+        public virtual double ItsStartAngle { get { return (double)GetValue(StartAngleProperty); } set { SetValue(StartAngleProperty, value); } }
 
         public System.Windows.Visibility ItsSsidInfoVisibility { get; }
 
         public System.Windows.Visibility ItsTitleVisibility { get; }
 
-        public virtual double ItsWedgeAngle { get; set; }
+        public virtual double ItsWedgeAngle { get { return (double)GetValue(WedgeAngleProperty); } set { SetValue(WedgeAngleProperty, value); } }
 
         public TreepieTypeEnum ItsTreepieType { get; set; }
 

@@ -29,9 +29,13 @@ namespace SharedVisualizationModule.View
         /// </summary>
         void ClientActiveSelectionView_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // The new DataContext must be a non-null Client with a non-null MacAddr. Anything else
-            // throws during the cast or the reads below.
+            // A null DataContext (selection cleared) leaves the texts as they are; otherwise it must
+            // be a Client with a non-null MacAddr, or the cast or the reads below throw.
             var node = (Client)e.NewValue;
+            if (node == null)
+            {
+                return;
+            }
 
             nodeName.Text = node.Ssid;
             vendor.Text = node.Vendor;

@@ -13,7 +13,18 @@ namespace SharedVisualizationModule.View
     {
         private bool _isActive;
 
-        public bool IsActive { get; set; }
+        public bool IsActive
+        {
+            get { return _isActive; }
+            set
+            {
+                if (_isActive != value)
+                {
+                    _isActive = value;
+                    IsActiveChanged?.Invoke(this, System.EventArgs.Empty);
+                }
+            }
+        }
 
         public event System.EventHandler IsActiveChanged;
 
