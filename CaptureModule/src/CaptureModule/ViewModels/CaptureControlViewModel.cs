@@ -50,7 +50,7 @@ namespace CaptureModule.ViewModels
         /// <summary>
         /// Name for the string that is used to aggregate all the different adapters in the menus.
         /// </summary>
-        private const string k_kAdapterReplacement = "Multi-Channel Aggregator";
+        private const string kAdapterReplacement = "Multi-Channel Aggregator";
 
         /// <summary>
         /// Flag that stealth should be written to files
@@ -325,7 +325,7 @@ namespace CaptureModule.ViewModels
                 itsSelectedDevice = value;
                 // this means one of the channel list items has been selected so
                 // we need to retrieve settings appropriate for it and update the control properties
-                if (!k_kAdapterReplacement.Equals(itsSelectedDevice)) //it goes through this twice but only needs to set config once
+                if (!kAdapterReplacement.Equals(itsSelectedDevice)) //it goes through this twice but only needs to set config once
                 {
                     // The busy indicator is hidden only at the end of this branch; an exception
                     // part-way leaves it showing.
@@ -573,7 +573,7 @@ namespace CaptureModule.ViewModels
         private void SelectListEnhanced()
         {
             ItsDeviceFullList = theirCaptureHandler.ItsAdapterList.Select(a => a.ItsDeviceDescription).ToList();
-            itsAmendedDeviceList = new List<string>(ItsDeviceFullList) { k_kAdapterReplacement };
+            itsAmendedDeviceList = new List<string>(ItsDeviceFullList) { kAdapterReplacement };
             OnPropertyChanged("ItsDeviceAmendedList");
             itsAnalyzedChannelList = itsRawAvailableChannels;
         }

@@ -14,7 +14,7 @@ namespace CaptureModule.Views
         /// is the flag that is set when the loaded event is raised
         /// so that when the view gets recreated, it starts values fresh
         /// </summary>
-        private bool itelyFirstLoad = true;
+        private bool isFirstLoad = true;
 
         /// <summary>
         /// Gets or sets the instance of the View's viewmodel..
