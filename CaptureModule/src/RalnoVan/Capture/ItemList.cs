@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Serialization.Json;
 
 namespace RalnoVan.Capture
 {
@@ -20,17 +19,14 @@ namespace RalnoVan.Capture
     /// </summary>
     public int Add(int value)
     {
-      int[] grown;
       if (count == items.Length)
       {
-        grown = new int[count * 2];
+        int[] grown = new int[count * 2];
         Array.Copy(items, 0, grown, 0, count);
         items = grown;
       }
       items[count] = value;
-      int index;
-      count = (index = count) + 1;
-      return index;
+      return count++;
     }
 
     /// <summary>

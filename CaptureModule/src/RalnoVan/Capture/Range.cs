@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Serialization.Json;
 
 #pragma warning disable 169
 
