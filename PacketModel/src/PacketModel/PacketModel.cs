@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using RalnoVan.WiFi;
 using RalnoVan.WiFi.Interfaces;
-using Mef = System.ComponentModel.Composition;
 using System.ComponentModel.Composition;
 using System.Windows.Media;
 using System.Threading;
@@ -173,7 +172,7 @@ namespace PacketModel
 
         #region Properties (39) 
 
-        public string ItEssid { get; }
+        public string ItsEssid { get; }
 
         public double ItsAggregateDataRate { get; private set; }
 
@@ -322,7 +321,7 @@ namespace PacketModel
         /// All 48 bits set: 2^48 - 1 = 0xFFFFFFFFFFFF, the broadcast MAC address FF:FF:FF:FF:FF:FF
         /// held as a ulong, the same form as the ulong MAC keys below.
         /// </summary>
-        private const ulong It_hE_080211_broadcast = 281474976710655;
+        private const ulong Ieee80211Broadcast = 281474976710655;
         private const int LongStayDurationThreshold = 10;
         private const ulong zero = 0;
         /// <summary>
@@ -336,7 +335,7 @@ namespace PacketModel
         // Allows us to get a PacketFriendlyName when packets are added.
         private PacketFriendlyNameLookup _packetFriendlyNameLookup;
         // This hold the manditory MAC address vendor lookup table.
-        private VendorGenerator _vendorThing;
+        private VendorGenerator _vendorGenerator;
         private uint _wastedPacketCount;
 
         #endregion Fields 
@@ -454,7 +453,7 @@ namespace PacketModel
 }
 namespace PacketModel.Services
 {
-    [Mef.Export]
+    [Export]
     public sealed partial class PacketBucketsGenerator : IDisposable
     {
         #region Fields (16) 
