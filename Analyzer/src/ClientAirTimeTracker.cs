@@ -24,9 +24,9 @@ internal class ClientAirTimeTracker
     private Dictionary<ulong, Dictionary<ulong, int>> _itsClientDataPacketCount;
     private Dictionary<ulong, Dictionary<ulong, int>> _itsClientRetransmitCount;
     /// <summary>
-    /// Stores a packet descriptor per ID, not a name string, despite the field name.
+    /// Stores a packet descriptor per ID, from which the client's vendor is read.
     /// </summary>
-    private Dictionary<ulong, IPacketDescriptor> _itsClientVendorNames;
+    private Dictionary<ulong, IPacketDescriptor> _itsClientVendors;
 
     internal AirTimeBreakdownData ItsAirTimeBreakdownData
     {
@@ -48,7 +48,7 @@ internal class ClientAirTimeTracker
 
     internal Dictionary<ulong, IPacketDescriptor> ItsClientVendors
     {
-        get { return _itsClientVendorNames; }
-        private set { _itsClientVendorNames = value; }
+        get { return _itsClientVendors; }
+        private set { _itsClientVendors = value; }
     }
 }

@@ -1,12 +1,12 @@
-using Segment = PacketModel.Node;
+using PacketModel;
 
 /// <summary>
-/// Holds two Segment references; both start null.
+/// Holds two node references; both start null.
 /// </summary>
 internal sealed class LinkPair
 {
-  internal Segment First;
-  internal Segment Second;
+  internal Node First;
+  internal Node Second;
 
   public LinkPair()
   {
