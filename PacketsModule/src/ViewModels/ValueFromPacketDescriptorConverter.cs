@@ -15,14 +15,14 @@ namespace PacketsModule.ViewModels
     /// folder, so a path only resolves from a matching location.
     /// </summary>
     const string ImageNameFormatString = "../Resources/Images/{0}";
-    readonly int _packetType;
+    readonly PacketDescriptorValueEnum _column;
 
     /// <summary>
     /// Converts for the column that shows the given value.
     /// </summary>
     public ValueFromPacketDescriptorConverter(PacketDescriptorValueEnum column)
     {
-      _packetType = (int)column;
+      _column = column;
     }
 
     /// <summary>
@@ -32,7 +32,7 @@ namespace PacketsModule.ViewModels
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
       var packet = (IPacketDescriptor)value;
-      switch ((PacketDescriptorValueEnum)_packetType)
+      switch (_column)
       {
         case PacketDescriptorValueEnum.RowNumber: return packet.ItsPacketCount;
         case PacketDescriptorValueEnum.TimeDelta: return packet.ItsTimeDelta;
