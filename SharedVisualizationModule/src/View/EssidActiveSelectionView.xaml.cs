@@ -24,11 +24,11 @@ namespace SharedVisualizationModule.View
             // shown.
             if (e.NewValue is SADataEssid)
             {
-                ((EssidActiveSelectionView)sender).NodeName.Text = ((SADataEssid)e.NewValue).Ssid;
+                NodeName.Text = ((SADataEssid)e.NewValue).Ssid;
             }
             else if (e.NewValue is Essid)
             {
-                ((EssidActiveSelectionView)sender).NodeName.Text = ((Essid)e.NewValue).Name;
+                NodeName.Text = ((Essid)e.NewValue).Name;
             }
         }
     }

@@ -7,12 +7,12 @@ namespace SharedVisualizationModule.ViewModel {
     /// Builds the X (time) and Y (value) axis descriptors for a given width and height.
     /// </summary>
     public class AxesGenerator {
-        private const int            LABEL_CAHARACTER_WIDTH = 6;
+        private const int            LABEL_CHARACTER_WIDTH  = 6;
         private const int            MAX_LABEL_DIGITS       = 8;
         /// <summary>
-        /// Equals LABEL_CAHARACTER_WIDTH times MAX_LABEL_DIGITS: 6 times 8 gives 48 pixels.
+        /// The widest label, in pixels.
         /// </summary>
-        private const int            MAX_LABEL_WIDTH        = 48;
+        private const int            MAX_LABEL_WIDTH        = LABEL_CHARACTER_WIDTH * MAX_LABEL_DIGITS;
         private       double         _height;
         private       double         _width;
         private       AxisDescriptor _xAxisDescriptor;
