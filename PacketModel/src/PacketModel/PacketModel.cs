@@ -163,9 +163,9 @@ namespace PacketModel
         private object id;
         private float retryRate;
         private double totalNumberOfPackets;
-        private IPacketDescriptor __item;
-        private Node __parent;
-        private bool __torchBearerChangedFlag;
+        private IPacketDescriptor _item;
+        private Node _parent;
+        private bool _torchBearerChangedFlag;
         private string uniqueId;
    
         #endregion Fields 
