@@ -67,7 +67,7 @@ namespace RalnoVan.Infrastructure.Events
             List<Subscription> live;
             lock (_subscriptions)
             {
-                _subscriptions.RemoveAll(s => s.GetAction() == null);
+                _subscriptions.RemoveAll(s => !s.IsAlive);
                 live = _subscriptions.ToList();
             }
             foreach (var subscription in live)
@@ -111,6 +111,14 @@ namespace RalnoVan.Infrastructure.Events
             internal ThreadOption ThreadOption { get; private set; }
 
             internal SubscriptionToken Token { get; set; }
+
+            /// <summary>
+            /// False once a weakly held subscriber has been collected.
+            /// </summary>
+            internal bool IsAlive
+            {
+                get { return _strongAction != null || _target.IsAlive; }
+            }
 
             internal Action<T> GetAction()
             {
