@@ -51,19 +51,20 @@ namespace SharedVisualizationModule.ViewModel
         }
 
         /// <summary>
-        /// Where an element lies along the time (X) axis, from 0 at its start to 1 at its end.
+        /// The X pixel of an element on the time axis, from left at its start to right at its end.
         /// </summary>
-        protected static double TimeFraction(AxisDescriptor axis, AxisDescriptorElement element)
+        protected static double TimeX(AxisDescriptor axis, AxisDescriptorElement element, double left, double right)
         {
-            return (double)(element.ItsCenterTime - axis.ItsTimeDescriptor.ItsMinValue).Ticks / axis.ItsTimeDescriptor.ItsRange.Ticks;
+            return left + (double)(element.ItsCenterTime - axis.ItsTimeDescriptor.ItsMinValue).Ticks / axis.ItsTimeDescriptor.ItsRange.Ticks * (right - left);
         }
 
         /// <summary>
-        /// Where an element lies along the value (Y) axis, from 0 at its minimum to 1 at its maximum.
+        /// The Y pixel of an element on the value axis, from bottom at its minimum to top at its
+        /// maximum.
         /// </summary>
-        protected static double ValueFraction(AxisDescriptor axis, AxisDescriptorElement element)
+        protected static double ValueY(AxisDescriptor axis, AxisDescriptorElement element, double top, double bottom)
         {
-            return (element.ItsCenterValue - axis.ItsScalarDescriptor.ItsMinValue) / axis.ItsScalarDescriptor.ItsRange;
+            return bottom - (element.ItsCenterValue - axis.ItsScalarDescriptor.ItsMinValue) / axis.ItsScalarDescriptor.ItsRange * (bottom - top);
         }
     }
 }

@@ -44,13 +44,13 @@ namespace SharedVisualizationModule.ViewModel
 				AxisDescriptor xAxis = _axesGenerator.ItsXAxisDescriptor, yAxis = _axesGenerator.ItsYAxisDescriptor;
 				foreach (AxisDescriptorElement element in xAxis.ItsAxisDescriptorList)
 				{
-					double x = LEFT_MARGIN + TimeFraction(xAxis, element) * (right - LEFT_MARGIN);
+					double x = TimeX(xAxis, element, LEFT_MARGIN, right);
 					context.DrawLine(_hashPen, new Point(x, TOP_MARGIN), new Point(x, bottom));
 					context.DrawLine(_tickPen, new Point(x, bottom), new Point(x, bottom + TICK_WIDTH));
 				}
 				foreach (AxisDescriptorElement element in yAxis.ItsAxisDescriptorList)
 				{
-					double y = bottom - ValueFraction(yAxis, element) * (bottom - TOP_MARGIN);
+					double y = ValueY(yAxis, element, TOP_MARGIN, bottom);
 					context.DrawLine(_hashPen, new Point(LEFT_MARGIN, y), new Point(right, y));
 					context.DrawLine(_tickPen, new Point(right, y), new Point(right + TICK_WIDTH, y));
 				}

@@ -33,7 +33,7 @@ namespace SharedVisualizationModule.ViewModel
 				AxisDescriptor axis = _axesGenerator.ItsXAxisDescriptor;
 				foreach (AxisDescriptorElement element in axis.ItsAxisDescriptorList)
 				{
-					double x = LEFT_MARGIN + TimeFraction(axis, element) * (size.Width - LEFT_MARGIN - RIGHT_MARGIN);
+					double x = TimeX(axis, element, LEFT_MARGIN, size.Width - RIGHT_MARGIN);
 					context.DrawText(Label(element.ItsLabelString, ForeBrush()), new Point(x, 0));
 				}
 			}));

@@ -35,10 +35,9 @@ namespace SharedVisualizationModule.ViewModel
 			return _cachedBitmap ?? (_cachedBitmap = Render(size, context =>
 			{
 				AxisDescriptor axis = _axesGenerator.ItsYAxisDescriptor;
-				double bottom = size.Height - BOTTOM_MARGIN;
 				foreach (AxisDescriptorElement element in axis.ItsAxisDescriptorList)
 				{
-					double y = bottom - ValueFraction(axis, element) * (bottom - TOP_MARGIN);
+					double y = ValueY(axis, element, TOP_MARGIN, size.Height - BOTTOM_MARGIN);
 					context.DrawText(Label(element.ItsLabelString, ForeBrush()), new Point(LABEL_AXIS_SEPARATION, y));
 				}
 			}));
